@@ -1,0 +1,3 @@
+public class GameOver {
+	public static bool G_over;
+}
