@@ -59,7 +59,7 @@ public class iTween : MonoBehaviour {
 		if (loop is LoopType && (LoopType)loop == LoopType.pingPong) {
 			to = from;
 			from = Value;
-			elapsed = delay;
+			elapsed -= duration;
 		} else {
 			gameObject.components.Remove (this);
 		}
