@@ -130,9 +130,10 @@ public class LevelTests {
 		GameManager.Instance.convair = false;
 		Run ("wait 0.02");
 		Assert.Equal (Time.time * 0.5f, belt.material.offsets ["_MainTex"].x);
+		float shown = belt.material.offsets ["_MainTex"].x;
 		belt.enabled = false;
 		Run ("wait 1");
-		Assert.NotEqual (Time.time * 0.5f, belt.material.offsets ["_MainTex"].x);
+		Assert.Equal (shown, belt.material.offsets ["_MainTex"].x);
 		GameManager.Instance.convair = true;
 	}
 }
