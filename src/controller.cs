@@ -121,9 +121,9 @@ public class controller : MonoBehaviour {
 				// The screen slides in after a 0.5 s delay plus 1 s, so the 1.6 s wait shows the
 				// ad after it arrives.
 				StartCoroutine (adWait ());
-				// Later frames skip this block, but count keeps falling while stop_timer stays
-				// true.
+				// Later frames skip this block, and the clock stops at 00:00.
 				stop = false;
+				stop_timer = false;
 			}
 		}
 	}

@@ -53,6 +53,7 @@ public class LevelTests {
 		Assert.DoesNotContain ("video ad", Run ("wait 1.05"));
 		Assert.Equal (new Vector3 (0, 1.9f, 0), At ("TimeOverScreen"));
 		Assert.Single (Regex.Matches (Run ("wait 0.1", "wait 5"), "video ad"));
+		Assert.Equal ("00:00", Timer);
 	}
 
 	[Fact]
