@@ -62,7 +62,7 @@ public class LevelTests {
 		Time.timeScale = 0;
 		Run ("tap onNextlevel");
 		Assert.Equal (1, Time.timeScale);
-		Assert.Equal ((object)1, Application.levelAsked);
+		Assert.Equal (1, Application.levelAsked);
 	}
 
 	[Fact]
